@@ -57,8 +57,8 @@ namespace ClamClient
         public MainForm()
         {
             // setup background for security checks and decrypting
-            this.decbgworker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.appstarterbg_DoWork);
-            this.decbgworker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.appstarterbg_RunWorkerCompleted);
+            this.decbgworker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.decbgworker_DoWork);
+            this.decbgworker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.decbgworker_RunWorkerCompleted);
 
             // create dependencies list
             this.dependencies = new Dictionary<string, byte[]>();
@@ -389,12 +389,12 @@ namespace ClamClient
             return Assembly.Load(this.dependencies[key]);
         }
 
-        private void appstarterbg_DoWork(object sender, DoWorkEventArgs e)
+        private void decbgworker_DoWork(object sender, DoWorkEventArgs e)
         {
             this.DoDecrypt();
         }
 
-        private void appstarterbg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void decbgworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.ProgressText = "Done";
             this.Progress = 1;
